@@ -18,8 +18,6 @@ namespace Nokia.CareSuite.DataPackages.DownloadManager
         public DownloadTask(string name) => this.Name = name;
 
         public string Name { get; }
-
-        public override string ToString() => this.Name;
     }
 
     public interface IDownloadManager
@@ -28,22 +26,20 @@ namespace Nokia.CareSuite.DataPackages.DownloadManager
 
         void CancelDownload(DownloadTask task);
 
-        DownloadTask Download(string name);
+        void Download(string name);
     }
 
     public class DownloadManager : IDownloadManager
     {
         private readonly List<DownloadTask> tasks = new List<DownloadTask>();
+        private readonly FiReManager fireManager;
+        private readonly ApplicationInfo applicationInfo;
 
         public DownloadManager(FiReManager fireManager, ApplicationInfo applicationInfo)
         {
-            this.FiReManager = fireManager;
-            this.ApplicationInfo = applicationInfo;
+            this.fireManager = fireManager;
+            this.applicationInfo = applicationInfo;
         }
-
-        public FiReManager FiReManager { get; }
-
-        public ApplicationInfo ApplicationInfo { get; }
 
         public ReadOnlyCollection<DownloadTask> Tasks
         {
@@ -55,11 +51,9 @@ namespace Nokia.CareSuite.DataPackages.DownloadManager
             lock (this.tasks) this.tasks.Remove(task);
         }
 
-        public DownloadTask Download(string name)
+        public void Download(string name)
         {
-            var task = new DownloadTask(name);
-            lock (this.tasks) this.tasks.Add(task);
-            return task;
+            lock (this.tasks) this.tasks.Add(new DownloadTask(name));
         }
     }
 }

@@ -143,11 +143,11 @@ namespace Nokia.CareSuite.FiRe
 
     public class FiReManager
     {
-        public FiReManagerConfiguration Configuration { get; private set; }
+        private FiReManagerConfiguration configuration;
 
         public void SetConfiguration(FiReManagerConfiguration configuration)
         {
-            this.Configuration = configuration;
+            this.configuration = configuration;
             var proxy = configuration.Proxy == Proxies.System ? "system" : (configuration.Proxy as WebProxy)?.Address?.ToString() ?? "none";
             Tracer<FiReManager>.WriteInfo($"Access channel '{configuration.AccessChannel.Name}', proxy: {proxy}");
         }

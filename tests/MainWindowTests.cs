@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Nokia.CareSuite.Applications;
 using Nokia.CareSuite.DataPackages.DownloadManager;
@@ -116,7 +115,7 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater.Tests
         {
             using (var about = new AboutDialog())
             {
-                Assert.Matches(new Regex(@"^\d+\.\d+\.\d+ \(\d+\.\d+\.\d+\)$"), about.Controls["lblVersionInfo"].Text);
+                Assert.Matches(@"^\d+\.\d+\.\d+ \(\d+\.\d+\.\d+\)$", about.Controls["lblVersionInfo"].Text);
                 Assert.NotNull(about.BackgroundImage);
             }
         }
