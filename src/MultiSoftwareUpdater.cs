@@ -115,8 +115,8 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
                 if (enableDiagnosticLog)
                 {
                     // Path to log file.
-                    string Path = preferenceAccessor.Read<string>(Properties.Resources.Preferences_DiagnosticLogPath).Replace("$(CommonApplicationData)", Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData));
-                    DiagnosticLogTextWriter diagnosticLogfile = new DiagnosticLogTextWriter(Path, Properties.Resources.ApplicationName);
+                    string logPath = preferenceAccessor.Read<string>(Properties.Resources.Preferences_DiagnosticLogPath).Replace("$(CommonApplicationData)", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
+                    DiagnosticLogTextWriter diagnosticLogfile = new DiagnosticLogTextWriter(logPath, Properties.Resources.ApplicationName);
 
                     // One log file writer is shared by both trace managers; the Wezen manager also
                     // needs EnableDiagnosticLogs before it writes anything.
