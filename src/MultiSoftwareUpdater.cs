@@ -29,8 +29,6 @@ using Nokia.CareSuite.Preferences;
 using Nokia.CareSuite.ProductAdaptation;
 using Nokia.CareSuite.Reporting.ActionReporting;
 using Nokia.CareSuite.UI.Controls.ExceptionDialog;
-using ApplicationServiceMain = Nokia.ApplicationService.Services.ApplicationServiceMain;
-using PapiConnectionManager = Nokia.CareSuite.MultiTools.FuseConnectionManager.FuseConnectionManager;
 
 namespace Nokia.CareSuite.MultiSoftwareUpdater
 {
@@ -159,12 +157,12 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
                 connectionManager = new ConnectionManager();
                 connectionManager.Initialize(new List<IConnectivity> { omsiConnectivity, fuseConnectivity });
 
-                // connection manager
-                IFuseConnectionManager manager = new PapiConnectionManager();
+                // Fuse connection manager
+                IFuseConnectionManager fuseConnectionManager = new FuseConnectionManager();
 
                 // Initializes the PAPI wrapper.
                 splashScreen.SetMessage(Properties.Resources.SplashScreenPapiInitialization);
-                papi = new MultiPapi(manager);
+                papi = new MultiPapi(fuseConnectionManager);
                 papi.SetPapiPath(@"Software\Nokia\NokiaCareSuite\Multi Software Updater", "PapiPath");
                 papi.Initialize();
 
@@ -172,7 +170,7 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
                 var multiOmsiLoader = new MultiOmsi(omsiConnectivity, omsiLoader);
 
                 // MultiWezen and MultiPapi share the same Fuse connection manager instance.
-                var multiWezen = new MultiWezen(manager);
+                var multiWezen = new MultiWezen(fuseConnectionManager);
 
                 // Initializes the FiRe access channel for external releases.
                 var fireAccessChannel = new FiReAccessChannel("CareSuite External", "https://www.service.example/caresuite/get_params.do?application_id=2", string.Empty, "https://www.service.example/caresuite/CareSuite", string.Empty, string.Empty, false);
