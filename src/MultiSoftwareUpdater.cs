@@ -166,8 +166,8 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
                 papi.SetPapiPath(@"Software\Nokia\NokiaCareSuite\Multi Software Updater", "PapiPath");
                 papi.Initialize();
 
-                // MultiOmsiLoader
-                var multiOmsiLoader = new MultiOmsi(omsiConnectivity, omsiLoader);
+                // MultiOmsi
+                var multiOmsi = new MultiOmsi(omsiConnectivity, omsiLoader);
 
                 // MultiWezen and MultiPapi share the same Fuse connection manager instance.
                 var multiWezen = new MultiWezen(fuseConnectionManager);
@@ -234,7 +234,7 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
 
                 // Each adapter fills both AddSupport parameters itself.
                 var papiRefurbish = new MultiPapiRefurbish(papi, applicationNetworkMode, downloadManager, preferences, localDataPackageAccess) ;
-                var omsiRefurbish = new MultiOmsiRefurbish(multiOmsiLoader, preferences);
+                var omsiRefurbish = new MultiOmsiRefurbish(multiOmsi, preferences);
                 var wezenRefurbish = new MultiWezenRefurbish(multiWezen, localDataPackageAccess, preferences);
 
                 // Init Refurbish Plugin.
@@ -250,7 +250,7 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
                 var papiSoftwareUpdate = new MultiPapiSoftwareUpdate(papi, applicationNetworkMode, downloadManager, preferences, localDataPackageAccess);
                 // Only PAPI and OMSI are registered for software update; Wezen is registered for
                 // refurbish only.
-                var omsiSoftwareUpdate = new MultiOmsiSoftwareUpdate(multiOmsiLoader);
+                var omsiSoftwareUpdate = new MultiOmsiSoftwareUpdate(multiOmsi);
 
                 var softwareUpdateView = new MultiSoftwareUpdateView(
                     connectionManager, productConfiguration, actionReporting, applicationNetworkMode, reservationManager);
