@@ -156,8 +156,7 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
         /// <returns>Returns application network mode info</returns>
         public ApplicationNetworkModeInfo GetApplicationNetworkMode()
         {
-            var applicationNetworkModeInfo = this.applicationNetworkMode.GetCurrentMode();
-            return applicationNetworkModeInfo;
+            return this.applicationNetworkMode.GetCurrentMode();
         }
 
         /// <summary>
