@@ -42,7 +42,7 @@ namespace Nokia.CareSuite.MultiSoftwareUpdater
         /// <summary>
         /// Incubation feature manager (hosts features)
         /// </summary>
-        private readonly Nokia.CareSuite.Features.Incubation.IFeatureManager featureManager;
+        private readonly IFeatureManager featureManager;
 
         /// <summary>
         /// Feature manager features (features known to the feature manager)
